@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class DropGameOver : MonoBehaviour
+{
+    GameManager MyMethod;
+    // Use this for initialization
+    void Start()
+    {
+        MyMethod = FindObjectOfType<GameManager>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Any collider entering this trigger ends the game.
+    /// </summary>
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject)
+        {
+            MyMethod.GameOver();
+        }
+    }
+}

@@ -43,4 +43,9 @@ public class Afterpark : MonoBehaviour
             Invoke("FadeOff", 2.15f);
         }
     }
+
+    void FadeOff()
+    {
+        PnMission.gameObject.SetActive(false);
+    }
 }

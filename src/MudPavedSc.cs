@@ -43,6 +43,14 @@ public class MudPavedSc : MonoBehaviour
             // The bar is full at 80 pieces, e.g. 20 pieces gives 0.25; beyond 80 the fill is
             // clamped at 1.
             Inner.fillAmount = BuldozerControll.MudCount / 80f;
+            // A full bar plays the top camera sweep before completion, as the end zone does.
+            if (BuldozerControll.MudCount == 80)
+            {
+                TopCam.SetActive(true);
+                TopCamAnim.SetTrigger("StartMove");
+                BuldozerCam.SetActive(false);
+                Invoke("LevelCompleteFun", 4.5f);
+            }
         }
     }
     void LevelCompleteFun()

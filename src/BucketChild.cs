@@ -19,6 +19,7 @@ public class BucketChild : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        MissionStatement.Count = 0;
         TopCam.SetActive(false);
         unloadCube.enabled = false;
         Dust.Stop();

@@ -18,6 +18,7 @@ public class ExcavaterBucketSc : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        Excavator_Controller.MudCountInner = 0;
         // Called at Start so only the first sand piece and its arrow are active.
         SandFun();
         CrainControoll.SetActive(true);

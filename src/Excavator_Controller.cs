@@ -46,6 +46,7 @@ public class Excavator_Controller : MonoBehaviour {
         // run.
         CountStop = 4;
         count = 0;
+        MudCountInner = 0;
         check8 = true;
     }
     // Update is called once per frame

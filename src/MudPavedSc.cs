@@ -19,6 +19,7 @@ public class MudPavedSc : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        BuldozerControll.MudCount = 0;
         PlanSand.SetActive(true);
         // The camera is switched on briefly so its Animator can be fetched, then hidden again.
         TopCam.SetActive(true);

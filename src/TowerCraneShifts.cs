@@ -17,6 +17,7 @@ public class TowerCraneShifts : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        WallTriggerLev6.Cranecount = 0;
         CranesOn.SetActive(true);
         CrainContrl.SetActive(true);
         DrivingControll.SetActive(false);

@@ -14,7 +14,8 @@ public class WallTriggerLev8 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        CountDeActive = 0;
+        count = 0;
     }
 
     // Update is called once per frame

@@ -240,6 +240,8 @@ public class JobTests : GameTest
         TowerCraneShifts shifts = null;
         HookChildLev6[] walls = null;
         WallTriggerLev6 slot = null;
+        // Left midway by an earlier run: the level's Start sets it back.
+        WallTriggerLev6.Cranecount = 1;
         GameManager game = Play(l =>
         {
             Obj<StaticCounts>("StaticCounts", l);
@@ -286,6 +288,7 @@ public class JobTests : GameTest
         HookChildLev8[] walls = null;
         WallTriggerLev8 slot = null;
         GameObject hook = null;
+        WallTriggerLev8.count = WallTriggerLev8.CountDeActive = 4;
         GameManager game = Play(l =>
         {
             walls = Things("Wall", l, 9, "Pipe").Select(w => w.AddComponent<HookChildLev8>()).ToArray();
@@ -363,8 +366,10 @@ public class JobTests : GameTest
     {
         BucketCollider digger = null;
         GameObject[] mud = null;
+        Excavator_Controller.MudCountInner = 6;
         GameManager game = Play(l =>
         {
+            Obj<Excavator_Controller>("Excavator", l);
             digger = Thing("BucketCube", l, "ExBucket").AddComponent<BucketCollider>();
             digger.BucketCube = digger.gameObject;
             digger.OutMud = Things("Pile", l, 3);
@@ -408,6 +413,7 @@ public class JobTests : GameTest
         OutMudOnSc dump = null;
         PoinOn zone = null;
         LevComplete5 finish = null;
+        Excavator_Controller.MudCountInner = 1;
         GameManager game = Play(l =>
         {
             bucket = Thing("Bucket", l, "ExBucket").AddComponent<ExcavaterBucketSc>();
@@ -448,6 +454,7 @@ public class JobTests : GameTest
         MissionStatement mission = null;
         BucketChild[] piles = null;
         GameObject bucket = null, unload = null, player = null;
+        MissionStatement.Count = 3;
         GameManager game = Play(l =>
         {
             player = Thing("Excavator", l, "Player");
@@ -487,6 +494,7 @@ public class JobTests : GameTest
     {
         MudPavedSc paved = null;
         GameObject sand = null;
+        BuldozerControll.MudCount = 30;
         GameManager game = Play(l =>
         {
             paved = Wire(Thing("PaveZone", l).AddComponent<MudPavedSc>());

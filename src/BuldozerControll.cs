@@ -20,10 +20,10 @@ public class BuldozerControll : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Fixed per-press steps; the blade step is over three times the arm step, so the blade
-        // turns faster.
-        BuldozerArmRotation = new Vector3(0, 0, 1.5f * speed * Time.deltaTime);
-        BuldozerBladeRotation = new Vector3(0, 0, 5 * speed * Time.deltaTime);
+        // Rates per second, scaled by each frame's time in Update; the blade rate is over three
+        // times the arm rate, so the blade turns faster.
+        BuldozerArmRotation = new Vector3(0, 0, 1.5f * speed);
+        BuldozerBladeRotation = new Vector3(0, 0, 5 * speed);
     }
 
     // Update is called once per frame
@@ -47,10 +47,10 @@ public class BuldozerControll : MonoBehaviour
             {
                 if ((BuldozerArmAngle > 30))
                 {
-                    BuldozerBlade.transform.localEulerAngles += BuldozerBladeRotation;
+                    BuldozerBlade.transform.localEulerAngles += BuldozerBladeRotation * Time.deltaTime;
                 }
                 Debug.Log("Case 1");
-                BuldozerArm.transform.localEulerAngles += BuldozerArmRotation;
+                BuldozerArm.transform.localEulerAngles += BuldozerArmRotation * Time.deltaTime;
             }
         }
         #endregion
@@ -63,10 +63,10 @@ public class BuldozerControll : MonoBehaviour
             {
                 if (BuldozerArmAngle < 28)
                 {
-                    BuldozerBlade.transform.localEulerAngles -= BuldozerBladeRotation;
+                    BuldozerBlade.transform.localEulerAngles -= BuldozerBladeRotation * Time.deltaTime;
                 }
                 Debug.Log("-1 case" + BuldozerArmAngle);
-                BuldozerArm.transform.localEulerAngles -= BuldozerArmRotation;
+                BuldozerArm.transform.localEulerAngles -= BuldozerArmRotation * Time.deltaTime;
             }
         }
         #endregion

@@ -10,6 +10,7 @@ public class ExcavatorBeltMoving : MonoBehaviour
     public Renderer rend;
 
     public float scrollSpeed = 0.5f;
+    float offset;
 
     // Start is called before the first frame update
     void Start()
@@ -22,9 +23,8 @@ public class ExcavatorBeltMoving : MonoBehaviour
     void Update()
     {
        
-        // Offset is elapsed time multiplied by current velocity, not an accumulated distance, so
-        // it jumps when speed changes.
-        float offset = Time.time * rccRB.velocity.z;
+        // Offset is the accumulated distance, so it scrolls smoothly as the speed changes.
+        offset += Time.deltaTime * rccRB.velocity.z;
         // Accessing material creates a per-renderer instance.
         rend.material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
 

@@ -15,11 +15,10 @@ public class MudArrowSc : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Only runs once target is assigned; if no object tagged OutMud exists, the lookup returns
-        // null and LookAt then fails.
+        // Aims only while an object tagged OutMud is active; the dumped piles start hidden.
+        target = GameObject.FindWithTag("OutMud");
         if(target!=null)
         {
-            target = GameObject.FindWithTag("OutMud");
             transform.LookAt(target.transform);
         }
     }

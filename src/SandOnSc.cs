@@ -38,8 +38,9 @@ public class SandOnSc : MonoBehaviour
         if (col.gameObject.tag == "Sand")
         {
             Fillingimage.gameObject.SetActive(true);
-            // Only the renderer is hidden; the grain's collider stays in place.
+            // The grain is hidden and its collider turned off, so it counts once.
             col.gameObject.GetComponent<MeshRenderer>().enabled = false;
+            col.enabled = false;
             // Progress assumes 40 grains; the float cast stops integer division, e.g. 10 grains
             // fill 0.25.
             count = count + 1;

@@ -199,7 +199,7 @@ public class JobTests : GameTest
             dozer.BuldozerBlade = Obj("Blade", l).transform;
         });
         CF2Input.SetAxis("BUD", 1);
-        Engine.Run(1);
+        Engine.Frame(1);
         Assert.Equal(25, dozer.BuldozerArm.localEulerAngles.z, 2);
         Assert.Equal(0, dozer.BuldozerBlade.localEulerAngles.z);
         Engine.Run(3);
@@ -535,11 +535,12 @@ public class JobTests : GameTest
         UnloadMud fill = null;
         OutMudColl dump = null;
         SandOnSc truck = null;
-        GameObject grain = null, finish = null;
+        GameObject finish = null;
         GameManager game = Play(l =>
         {
             truck = Wire(Thing("Truck", l, "Player").AddComponent<SandOnSc>());
             truck.Fillingimage.gameObject.SetActive(false);
+            truck.Sand = Things("Grain", l, 40, "Sand");
             fill = Thing("FillZone", l).AddComponent<UnloadMud>();
             dump = Thing("Dump", l).AddComponent<OutMudColl>();
             fill.OutCollider = dump.gameObject;
@@ -549,7 +550,6 @@ public class JobTests : GameTest
             dump.BucketMud.tag = "BucketMud";
             dump.BucketCollider = fill.BucketCollider;
             Wire(dump);
-            grain = Thing("Grain", l, "Sand");
             finish = Thing("Finish", l, "Finish");
         });
         Touch(truck, fill);
@@ -562,7 +562,7 @@ public class JobTests : GameTest
         Assert.Equal("StartMove", dump.BucketAnim.triggers.Single());
         for (int i = 0; i < 40; i++)
         {
-            Touch(grain.transform, truck);
+            Touch(truck.Sand[i].transform, truck);
             Assert.Equal((i + 1) / 40f, truck.InnerBar.fillAmount, 4);
         }
         Touch(finish.transform, truck);
@@ -664,7 +664,7 @@ public class JobTests : GameTest
         WheelMover wheel = null;
         ExcavatorBeltMoving belt = null;
         MudArrowSc mudArrow = null;
-        GameObject up = null, down = null;
+        GameObject up = null, down = null, dump = null;
         Play(l =>
         {
             bob = Thing("Arrow", l).AddComponent<ArrowAnimateSc>();
@@ -675,10 +675,9 @@ public class JobTests : GameTest
             wheel.X = true;
             belt = Obj<MeshRenderer>("Belt", l).gameObject.AddComponent<ExcavatorBeltMoving>();
             belt.rccRB = Obj<Rigidbody>("Excavator", l);
-            belt.rccRB.velocity = new Vector3(0, 0, 3);
             mudArrow = Obj<MudArrowSc>("MudArrow", l);
-            mudArrow.target = Obj("Dump", l, "OutMud");
-            mudArrow.target.transform.position = new Vector3(-5, 0, 0);
+            mudArrow.target = dump = Obj("Dump", l, "OutMud", false);
+            dump.transform.position = new Vector3(-5, 0, 0);
         });
         float y = bob.transform.position.y;
         Engine.Run(1);
@@ -690,9 +689,11 @@ public class JobTests : GameTest
         Engine.Run(0.5f);
         Assert.Equal(y + 2, bob.transform.position.y, 3);
         float turned = wheel.transform.localEulerAngles.x;
+        belt.rccRB.velocity.z = 3;
+        dump.SetActive(true);
         Engine.Frame(0.02f);
         Assert.Equal((turned + 10) % 360, wheel.transform.localEulerAngles.x, 3);
-        Assert.Equal(Time.time * 3, belt.rend.material.GetTextureOffset("_MainTex").x, 3);
+        Assert.Equal(0.06f, belt.rend.material.GetTextureOffset("_MainTex").x, 3);
         Assert.Equal(270, mudArrow.transform.localEulerAngles.y, 2);
     }
 

@@ -16,14 +16,14 @@ public class Excavator_Controller : MonoBehaviour {
     public static int CountStop;
 
 
-    bool check;
-    bool check1;
-    bool check2;
-    bool check3;
-    bool check4;
-    bool check5;
-    bool check6;
-    bool check7;
+    bool cabMoveLeft;
+    bool cabMoveRight;
+    bool bucketMoveUp;
+    bool bucketMoveDown;
+    bool dipperMoveDown;
+    bool dipperMoveUp;
+    bool boomMoveUp;
+    bool boomMoveDown;
 
 
 
@@ -180,137 +180,137 @@ public class Excavator_Controller : MonoBehaviour {
     }
 
     /// <summary>
-    /// Button handlers only set the check flags, which FixedUpdate does not read; motion comes
+    /// Button handlers only set the move flags, which FixedUpdate does not read; motion comes
     /// solely from the axes.
     /// </summary>
     public void cab_move_left()
     {
-        check = true;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = true;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void cab_move_up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
 
     }
 
     public void cab_move_Right()
     {
-        check = false;
-        check1 = true;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check7 = false;
-        check6 = false;
+        cabMoveLeft = false;
+        cabMoveRight = true;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveDown = false;
+        boomMoveUp = false;
     }
 
     public void cab_move_up1()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void Bucket_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = true;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = true;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void bucket_up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void Bucket_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = true;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = true;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
     public void Dipper_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = true;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = true;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void Dipper_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = true;
-        check6 = false;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = true;
+        boomMoveUp = false;
+        boomMoveDown = false;
     }
 
     public void Boom_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = true;
-        check7 = false;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = true;
+        boomMoveDown = false;
     }
 
     public void Boom_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = true;
+        cabMoveLeft = false;
+        cabMoveRight = false;
+        bucketMoveUp = false;
+        bucketMoveDown = false;
+        dipperMoveDown = false;
+        dipperMoveUp = false;
+        boomMoveUp = false;
+        boomMoveDown = true;
     }
 }

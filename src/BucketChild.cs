@@ -9,7 +9,7 @@ public class BucketChild : MonoBehaviour
     public GameObject InnerMud;
     public GameObject Blade;
     public Animator BladeAnim;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject TopCam;
     public Animator TopCamAnim;
     public ParticleSystem Dust;
@@ -24,7 +24,7 @@ public class BucketChild : MonoBehaviour
         unloadCube.enabled = false;
         Dust.Stop();
         TopCamAnim = TopCam.GetComponent<Animator>();
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         InnerMud.SetActive(false);
 
         BladeAnim = Blade.GetComponent<Animator>();
@@ -79,7 +79,7 @@ public class BucketChild : MonoBehaviour
     {
         // Static count survives scene loads, so it is zeroed first.
         MissionStatement.Count = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
     /// <summary>
     /// Only the pile at index Count is collectable and marked; Arrows must be at least as long as

@@ -15,13 +15,13 @@ public class BucketMud : MonoBehaviour
     public GameObject FreeLookCam;
     public GameObject TopCamera;
     public Animator TopCamAnim;
-    GameManager MyMethod;
+    GameManager gameManager;
 
 
     // Start is called before the first frame update
     void Start()
     {
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         TopCamAnim = TopCamera.GetComponent<Animator>();
         TopCamera.SetActive(false);
         // First full bucket needs 4 inner mud pieces.
@@ -86,6 +86,6 @@ public class BucketMud : MonoBehaviour
         // Static state is reset to its starting values so a replay begins fresh.
         Excavator_Controller.CountStop = 4;
         HooksChild.count = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 }

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class DropGameOver : MonoBehaviour
 {
-    GameManager MyMethod;
+    GameManager gameManager;
     // Use this for initialization
     void Start()
     {
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class DropGameOver : MonoBehaviour
     {
         if (col.gameObject)
         {
-            MyMethod.GameOver();
+            gameManager.GameOver();
         }
     }
 }

@@ -8,7 +8,7 @@ public class LevComplete4 : MonoBehaviour
 {
   public  GameObject TopCamera;
     public Animator TopCamAnim;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject[] Sand;
     public GameObject BuldozerCam;
 
@@ -17,7 +17,7 @@ public class LevComplete4 : MonoBehaviour
     {
         // Looked up at Start, so a GameManager must already be in the scene or LevelCompleteFun
         // will fail.
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         // Animator is read before the camera is hidden, because it is taken from the camera object
         // itself.
         TopCamAnim = TopCamera.GetComponent<Animator>();
@@ -57,6 +57,6 @@ public class LevComplete4 : MonoBehaviour
         Excavator_Controller.MudCountInner = 0;
         Excavator_Controller.MudCountOuter = 0;
         BuldozerControll.MudCount = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 }

@@ -11,14 +11,14 @@ public class LevComplete5 : MonoBehaviour
     public GameObject TopCamera;
     public Animator TopCamAnim;
     public GameObject CrainCams;
-    GameManager MyMethod;
+    GameManager gameManager;
 
 
     // Start is called before the first frame update
     void Start()
     {
         // GameManager must exist in the scene before Start runs.
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         TopCamAnim = TopCamera.GetComponent<Animator>();
         TopCamera.SetActive(false);
     }
@@ -60,6 +60,6 @@ public class LevComplete5 : MonoBehaviour
     {
         // Only the inner counter is reset here; other statics keep their values.
         Excavator_Controller.MudCountInner = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 }

@@ -4,14 +4,14 @@ public class LevelComplete : MonoBehaviour
 {
     public GameObject TopCamera;
     public Animator TopCamAnim;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject Dummy;
     public GameObject Origional;
     public GameObject CrainCams;
     // Start is called before the first frame update
     void Start()
     {
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         TopCamAnim = TopCamera.GetComponent<Animator>();
         TopCamera.SetActive(false);
     }
@@ -45,6 +45,6 @@ public class LevelComplete : MonoBehaviour
         // Statics persist across scene loads, so the shared counters are zeroed before completing.
         Excavator_Controller.MudCountInner = 0;
         HooksChild.count = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 }

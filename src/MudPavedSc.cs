@@ -8,7 +8,7 @@ public class MudPavedSc : MonoBehaviour
 {
     public Image FillImage;
     public Image Inner;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject TopCam;
     public Animator TopCamAnim;
     public GameObject BuldozerCam;
@@ -25,7 +25,7 @@ public class MudPavedSc : MonoBehaviour
         TopCam.SetActive(true);
         TopCamAnim = TopCam.GetComponent<Animator>();
         TopCam.SetActive(false);
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         FillImage.gameObject.SetActive(false);
     }
        
@@ -57,7 +57,7 @@ public class MudPavedSc : MonoBehaviour
     void LevelCompleteFun()
     {
         BuldozerControll.MudCount = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 
 

@@ -7,7 +7,7 @@ public class SandOnSc : MonoBehaviour
     public GameObject Mud;
     public GameObject SandObj;
     public GameObject[] Sand;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject TopCam;
     public Animator TopCamAnim;
     public GameObject VehicleCam;
@@ -21,7 +21,7 @@ public class SandOnSc : MonoBehaviour
         TopCam.SetActive(true);
         TopCamAnim = TopCam.GetComponent<Animator>();
         TopCam.SetActive(false);
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         SandObj.SetActive(true);
 
     }
@@ -62,6 +62,6 @@ public class SandOnSc : MonoBehaviour
     }
     void LevelCompleteFun()
     {
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 }

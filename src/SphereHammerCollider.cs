@@ -9,14 +9,14 @@ public class SphereHammerCollider : MonoBehaviour
     public GameObject Joint;
     public GameObject TopCam;
     public Animator CamAnim;
-    GameManager MyMethod;
+    GameManager gameManager;
     public GameObject[] Arrows;
     public GameObject[] Sphere;
     // Start is called before the first frame update
     void Start()
     {
         ColliderOn();
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
         TopCam.SetActive(true);
         CamAnim = TopCam.GetComponent<Animator>();
         TopCam.SetActive(false);
@@ -54,7 +54,7 @@ public class SphereHammerCollider : MonoBehaviour
     {
         // Static values survive scene loads, so the count is zeroed before completing.
         Hammer.HammerCount = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
 
     /// <summary>

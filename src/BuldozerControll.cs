@@ -11,7 +11,7 @@ public class BuldozerControll : MonoBehaviour
     Vector3 BuldozerArmRotation;
     Vector3 BuldozerBladeRotation;
     float BuldozerArmAngle;
-    float BuldozerBladAngle;
+    float BuldozerBladeAngle;
     public int BuldozerUpDownState;
     public float speed;
     public Transform BladeLocation;
@@ -34,7 +34,7 @@ public class BuldozerControll : MonoBehaviour
             BladeLocation.transform.position = BuldozerBlade.transform.position;
         }
         BuldozerArmAngle = BuldozerArm.localEulerAngles.z;
-        BuldozerBladAngle = BuldozerBlade.localEulerAngles.z;
+        BuldozerBladeAngle = BuldozerBlade.localEulerAngles.z;
         // The cast truncates, so only full deflection gives 1 or -1 and partial axis values count
         // as 0.
         BuldozerUpDownState = (int)ControlFreak2.CF2Input.GetAxis("BUD");

@@ -45,12 +45,12 @@ public class SphereHammerCollider : MonoBehaviour
             {
                 TopCam.SetActive(true);
                 CamAnim.SetTrigger("StartMove");
-                Invoke("LevelCommpleteFun", 4.5f);
+                Invoke("LevelCompleteFun", 4.5f);
             }
         }
     }
 
-    void LevelCommpleteFun()
+    void LevelCompleteFun()
     {
         // Static values survive scene loads, so the count is zeroed before completing.
         Hammer.HammerCount = 0;

@@ -45,7 +45,7 @@ public class BuldozerControll : MonoBehaviour
             // either edge it stops responding.
             if (BuldozerArmAngle > 2f && BuldozerArmAngle < 55f)
             {
-                if ((BuldozerArmAngle > 30))
+                if (BuldozerArmAngle > 30)
                 {
                     BuldozerBlade.transform.localEulerAngles += BuldozerBladeRotation * Time.deltaTime;
                 }

@@ -38,7 +38,7 @@ public class HooksChild : MonoBehaviour
     {
         if (count < 3)
         {
-            count += Mathf.Clamp(1, 0, 3);
+            count += 1;
         }
         else if (count == 3)
         {

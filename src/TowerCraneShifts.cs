@@ -52,7 +52,7 @@ public class TowerCraneShifts : MonoBehaviour
             }
             else
             {
-                Crans[i].GetComponent<CranController>().enabled = false; ;
+                Crans[i].GetComponent<CranController>().enabled = false;
                 Cams[i].SetActive(false);
             }
 

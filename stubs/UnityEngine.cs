@@ -372,11 +372,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static int Clamp(int value, int min, int max)
-        {
-            return Math.Clamp(value, min, max);
-        }
-
         public static float Clamp(float value, float min, float max)
         {
             return Math.Clamp(value, min, max);

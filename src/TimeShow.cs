@@ -6,20 +6,20 @@ public class TimeShow : MonoBehaviour
 {
     public Text TimeText;
     public int count;
-    bool chk1;
-    bool chk2;
+    bool ready;
+    bool stopped;
     // Start is called before the first frame update
     void Start()
     {
-        chk1 = true;
+        ready = true;
         count = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // chk1 lets only one coroutine run at a time; chk2 is never set here.
-        if (chk1 && !chk2)
+        // ready lets only one coroutine run at a time; stopped is never set here.
+        if (ready && !stopped)
         {
             StartCoroutine(TimeGame());
         }
@@ -27,11 +27,11 @@ public class TimeShow : MonoBehaviour
 
     IEnumerator TimeGame()
     {
-        chk1 = false;
+        ready = false;
         // Incremented before the wait, so the text shows 1 after the first second.
         count = count + 1;
         yield return new WaitForSeconds(1);
         TimeText.text = string.Empty + count;
-        chk1 = true;
+        ready = true;
     }
 }
